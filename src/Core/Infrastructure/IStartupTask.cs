@@ -1,0 +1,10 @@
+namespace Alderex.Core.Infrastructure
+{
+    /// <summary>
+    /// A unit of startup work with no input and no result.
+    /// </summary>
+    public interface IStartupTask
+    {
+        void Execute();
+    }
+}

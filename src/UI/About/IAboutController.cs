@@ -1,0 +1,11 @@
+namespace Alderex.UI.About
+{
+    /// <summary>
+    /// Supplies and shows information about the application.
+    /// </summary>
+    public interface IAboutController
+    {
+        AboutViewModel GetApplicationInformation();
+        void ShowAboutInformation();
+    }
+}
