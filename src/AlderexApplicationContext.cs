@@ -1,6 +1,8 @@
 using System.ComponentModel;
 using System.Threading;
 using System.Windows.Forms;
+using Alderex.Core;
+using Alderex.Core.Infrastructure;
 using Alderex.UI;
 
 namespace Alderex
@@ -17,6 +19,7 @@ namespace Alderex
             MainInvisibleForm = new MainInvisibleForm();
             // Captured on the UI thread, so work from other threads can be posted back to it.
             SynchronizationContext = AsyncOperationManager.SynchronizationContext;
+            SuccessfulStart = ContainerAccessor.Resolve<IMainController>().TryToStartApplication();
         }
 
         public static SynchronizationContext SynchronizationContext { get; private set; }

@@ -4,7 +4,7 @@ using System.Threading;
 using Alderex.Core.Extensions;
 using Alderex.Core.Infrastructure;
 using Alderex.Core.SystemProxies;
-using Alderex.UI;
+using Alderex.Flows;
 using System.Windows.Forms;
 
 namespace Alderex.Core

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Alderex.Core.Extensions;
 using Alderex.Core.Infrastructure;
 using Alderex.Core.Settings;
 
@@ -8,14 +9,14 @@ namespace Alderex.Core
 {
     public class Calendar : ICalendar
     {
-        private readonly ISession _session;
+        private readonly Infrastructure.ISession _session;
         private readonly IAppSettings _appSettings;
         private readonly ISettingsStorage _settingsStorage;
         private readonly ICalendarFacade _calendarFacade;
         private readonly IEventCache _eventCache;
         private readonly ILogProxy _logger;
 
-        public Calendar(ICalendarFacade calendarFacade, IEventCache eventCache, ISession session, IAppSettings appSettings,
+        public Calendar(ICalendarFacade calendarFacade, IEventCache eventCache, Infrastructure.ISession session, IAppSettings appSettings,
             ILogProxy logger, ISettingsStorage settingsStorage)
         {
             _calendarFacade = calendarFacade;

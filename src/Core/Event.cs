@@ -1,5 +1,6 @@
 using System;
 using Alderex.Core.Extensions;
+using Alderex.Core.GoogleSpecific;
 using Google.GData.Calendar;
 using Newtonsoft.Json;
 
@@ -11,6 +12,7 @@ namespace Alderex.Core
         {
         }
 
+        [JsonConstructor]
         public Event(string id, string name, DateTime startTime, DateTime endTime, EventState state)
         {
             Id = id;
@@ -28,7 +30,7 @@ namespace Alderex.Core
         }
 
         public Event(EventEntry entry)
-            : this(entry.EventId, entry.Title.Text, entry.Times[0].StartTime, entry.Times[0].EndTime)
+            : this(entry.EventId(), entry.Title.Text, entry.Times[0].StartTime, entry.Times[0].EndTime)
         {
         }
 

@@ -53,7 +53,7 @@ namespace Alderex.Core
                 // start within the window, including past starts. With now 10:00 and a 15-minute
                 // period, created events up to 10:15 qualify. Other states never do.
                 if (evt.State == EventState.Snoozed && evt.StartTimeWithSnooze <= now ||
-                    evt.State == EventState.Created && evt.StartTime <= periodEnd)
+                    evt.State == EventState.Pending && evt.StartTime <= periodEnd)
                 {
                     result.Add(evt);
                 }

@@ -14,10 +14,11 @@ namespace Alderex.Flows
         IEventForm BuildEventForm(EventViewModel viewModel, IEventController controller);
         IPreferencesForm BuildPreferencesForm(IPreferencesController controller);
         IWizardForm BuildWizardWelcomeForm();
-        IWizardForm BuildWizardCredentialsForm(IFirstTimeWizardController controller);
-        IWizardForm BuildWizardCalendarForm(IFirstTimeWizardController controller);
+        IWizardForm BuildWizardCredentialsForm(FirstTimeWizard.IFirstTimeWizardController controller);
+        IWizardForm BuildWizardCalendarForm(FirstTimeWizard.IFirstTimeWizardController controller);
         IWizardForm BuildWizardFinishForm();
         ICredentialsForm BuildStandAloneCredentialsForm(IPreferencesController controller);
+        IForm BuildAboutForm(About.IAboutController controller);
 
         T Create<T>(object controller) where T : IForm;
     }

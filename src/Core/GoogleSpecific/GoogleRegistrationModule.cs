@@ -1,4 +1,4 @@
-using Autofac.Builder;
+using Autofac;
 using Alderex.Core.Infrastructure;
 
 namespace Alderex.Core.GoogleSpecific
@@ -7,11 +7,11 @@ namespace Alderex.Core.GoogleSpecific
     {
         protected override void Load(ContainerBuilder builder)
         {
-            // Not singleton scoped, so each resolve creates a new facade and proxy.
-            builder.Register<GoogleCalendarFacade>().As<ICalendarFacade>();
+            // One facade and one proxy per container, like every other registration.
+            builder.RegisterType<GoogleCalendarFacade>().As<ICalendarFacade>().SingleInstance();
             // The application title is passed to the service as its application name.
-            builder.Register<CalendarServiceProxy>((c) => new CalendarServiceProxy(c.Resolve<IAppSettings>().ApplicationTitle))
-                   .As<ICalendarServiceProxy>();
+            builder.Register((c) => new CalendarServiceProxy(c.Resolve<IAppSettings>().ApplicationTitle))
+                   .As<ICalendarServiceProxy>().SingleInstance();
         }
     }
 }

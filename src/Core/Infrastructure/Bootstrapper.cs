@@ -1,12 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Autofac;
-using Autofac.Builder;
-using Autofac.Registrars.Delegate;
 using Alderex.Core.GoogleSpecific;
-using Alderex.UI;
+using Alderex.Core.Startup;
+using Alderex.Flows;
 using IContainer = Autofac.IContainer;
 
 namespace Alderex.Core.Infrastructure
@@ -17,7 +17,7 @@ namespace Alderex.Core.Infrastructure
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
 
-            ComponentFactory.RegisterComponents();
+            ContainerAccessor.RegisterComponents();
 
             Logger.Configure();
 
@@ -25,15 +25,12 @@ namespace Alderex.Core.Infrastructure
         }
     }
 
-    public class ComponentFactory
+    public class ContainerAccessor
     {
         public static IContainer Container { get; private set; }
 
         public static void RegisterComponents() {
             var builder = new ContainerBuilder();
-
-            // Components default to one instance per container unless registered otherwise.
-            builder.SetDefaultScope(InstanceScope.Container);
 
             RegisterDefaultComponents(builder);
             RegisterAdditionalComponents(builder);
@@ -66,23 +63,31 @@ namespace Alderex.Core.Infrastructure
                 var interfaceType = Type.GetType(@class.FullName.Replace(@class.Name, "I" + @class.Name));
 
                 if (interfaceType != null) {
-                    builder.Register(@class).As(interfaceType);
+                    builder.RegisterType(@class).As(interfaceType).SingleInstance();
                 }
             }
         }
 
         private static void RegisterAdditionalComponents(ContainerBuilder builder) {
-            // These replace the per-container default with a single shared instance for the listed
-            // services.
-            builder.Register<LocalEventStorage>().As<IEventStorage>().SingletonScoped();
-            builder.Register<AppSettings>().As<IAppSettings>().SingletonScoped();
-            builder.Register<UserSettings>().As<IUserSettings>().SingletonScoped();
-            builder.Register<ApplicationInfo>().As<IApplicationInfo>().SingletonScoped();
-            builder.Register<Session>().As<ISession>().SingletonScoped();
-            builder.Register<FormFactory>().As<IFormFactory>().SingletonScoped();
+            // Every registration keeps one instance per container.
+            builder.RegisterType<LocalEventStorage>().As<IEventStorage>().SingleInstance();
+            builder.RegisterType<AppSettings>().As<IAppSettings>().SingleInstance();
+            builder.RegisterType<ApplicationInfo>().As<IApplicationInfo>().SingleInstance();
+            builder.RegisterType<Session>().As<ISession>().SingleInstance();
+            builder.RegisterType<FormFactory>().As<IFormFactory>().SingleInstance();
             // Evaluated on each resolve, so it returns whatever context the application context
             // holds at that moment.
-            builder.Register<SynchronizationContext>(context => AlderexApplicationContext.SynchronizationContext);
+            builder.Register(context => AlderexApplicationContext.SynchronizationContext);
+            builder.RegisterAssemblyTypes(typeof(Bootstrapper).Assembly).AsClosedTypesOf(typeof(ICommandHandler<>)).SingleInstance();
+            builder.RegisterType<EventsLock>().SingleInstance();
+            builder.Register(context => Container).As<IContainer>().SingleInstance();
+            builder.Register(context => NLog.LogManager.GetLogger("logger")).As<NLog.Logger>().SingleInstance();
+            builder.RegisterType<Settings.SettingsStorage>().As<Settings.ISettingsStorage>().SingleInstance();
+            // Startup tasks run in this order: logging first, then the data folder, then the
+            // exception handlers, before any window exists.
+            builder.RegisterType<ConfigureLogger>().As<IStartupTask>().SingleInstance();
+            builder.RegisterType<EnsureDataFilesFolderExists>().As<IStartupTask>().SingleInstance();
+            builder.RegisterType<RegisterExceptionHandlers>().As<IStartupTask>().SingleInstance();
         }
     }
 }

@@ -1,4 +1,4 @@
-using Autofac.Builder;
+using Autofac;
 using Alderex.Flows.Event;
 using Alderex.Flows.FirstTimeWizard;
 using Alderex.Flows.Preferences;
@@ -15,11 +15,11 @@ namespace Alderex.Core.Infrastructure
     {
         protected override void Load(ContainerBuilder builder)
         {
-            builder.Register<TrayIconController>().As<ITrayIconController>().SingletonScoped();
-            builder.Register<PreferencesController>().As<IPreferencesController>().SingletonScoped();
-            builder.Register<EventController>().As<IEventController>().SingletonScoped();
-            builder.Register<FirstTimeWizardController>().As<IFirstTimeWizardController>().SingletonScoped();
-            builder.Register<QuickAddController>().As<IQuickAddController>().SingletonScoped();
+            builder.RegisterType<TrayIconController>().As<ITrayIconController>().SingleInstance();
+            builder.RegisterType<PreferencesController>().As<IPreferencesController>().SingleInstance();
+            builder.RegisterType<EventController>().As<IEventController>().SingleInstance();
+            builder.RegisterType<FirstTimeWizardController>().As<IFirstTimeWizardController>().SingleInstance();
+            builder.RegisterType<QuickAddController>().As<IQuickAddController>().SingleInstance();
         }
     }
 }

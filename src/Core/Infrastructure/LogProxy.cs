@@ -8,9 +8,9 @@ namespace Alderex.Core.Infrastructure
     /// </summary>
     public class LogProxy : ILogProxy
     {
-        private readonly Logger logger;
+        private readonly NLog.Logger logger;
 
-        public LogProxy(Logger logger)
+        public LogProxy(NLog.Logger logger)
         {
             this.logger = logger;
         }

@@ -1,7 +1,6 @@
 using NLog;
 using NLog.Config;
 using NLog.Targets;
-using NLog.Win32.Targets;
 
 namespace Alderex.Core.Infrastructure
 {
@@ -17,11 +16,11 @@ namespace Alderex.Core.Infrastructure
             var config = new LoggingConfiguration();
 
             var debugInfoFileTarget = new FileTarget { FileName = "${basedir}/debug-log.txt", Layout = "${date} ${stacktrace:topFrames=2} ${message}" };
-            var errorEventLogTarget = new EventLogTarget { Log = "Application", Source = ComponentFactory.Resolve<IAppSettings>().ApplicationTitle, Layout = "${date} ${message} ${exception:format=ToString}" };
+            var errorEventLogTarget = new EventLogTarget { Log = "Application", Source = ContainerAccessor.Resolve<IAppSettings>().ApplicationTitle, Layout = "${date} ${message} ${exception:format=ToString}" };
 
             // The debug file is written only in debug mode; errors always go to the Windows
             // Application event log under the application title.
-            if (ComponentFactory.Resolve<IAppSettings>().DebugMode) {
+            if (ContainerAccessor.Resolve<IAppSettings>().DebugMode) {
                 var debugFileRule = new LoggingRule("*", LogLevel.Debug, debugInfoFileTarget);
 
                 config.AddTarget("debug", debugInfoFileTarget);

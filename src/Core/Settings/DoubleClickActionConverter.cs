@@ -13,7 +13,7 @@ namespace Alderex.Core.Settings
             writer.WriteValue((int)action);
         }
 
-        public override object ReadJson(JsonReader reader, System.Type objectType, JsonSerializer serializer)
+        public override object ReadJson(JsonReader reader, System.Type objectType, object existingValue, JsonSerializer serializer)
         {
             // A JSON null gives null. Json.NET reads integers as Int64, hence the cast to long
             // before converting.

@@ -14,7 +14,7 @@ namespace Alderex.Core.Settings
             writer.WriteValue((int)action);
         }
 
-        public override object ReadJson(JsonReader reader, Type objectType, JsonSerializer serializer)
+        public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
         {
             if (reader.Value == null)
             {

@@ -14,7 +14,7 @@ namespace Alderex.Core.Settings
             writer.WriteValue(version.ToString(4));
         }
 
-        public override object ReadJson(JsonReader reader, Type objectType, JsonSerializer serializer)
+        public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
         {
             if (reader.Value == null)
             {

@@ -3,7 +3,6 @@ using Alderex.Core.Infrastructure;
 using NLog;
 using NLog.Config;
 using NLog.Targets;
-using NLog.Win32.Targets;
 
 namespace Alderex.Core.Startup
 {

@@ -12,7 +12,7 @@ namespace Alderex.Flows.FirstTimeWizard
         /// </summary>
         ConfigurationWizardStatus StartConfigurationWizard();
         CredentialsViewModel VerifyCredentials(CredentialsInputModel model);
-        PreferencesViewModel RetrieveCalendarSubscriptions();
+        Preferences.PreferencesViewModel RetrieveCalendarSubscriptions();
         CredentialsViewModel RetrieveCredentials();
         /// <summary>
         /// Stores the calendar chosen during setup as the active subscription.

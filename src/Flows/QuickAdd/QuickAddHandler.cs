@@ -1,4 +1,3 @@
-using Alderex.Core.Entities;
 using Alderex.Core.Infrastructure;
 
 namespace Alderex.Flows.QuickAdd

@@ -1,13 +1,13 @@
 using System;
 
-namespace Alderex.UI.About
+namespace Alderex.Flows.About
 {
     public class AboutController : IAboutController
     {
         private readonly IFormFactory formFactory;
-        private readonly Core.IApplicationInfo appInfo;
+        private readonly Core.IAppInfo appInfo;
 
-        public AboutController(IFormFactory formFactory, Core.IApplicationInfo appInfo) {
+        public AboutController(IFormFactory formFactory, Core.IAppInfo appInfo) {
             this.formFactory = formFactory;
             this.appInfo = appInfo;
         }

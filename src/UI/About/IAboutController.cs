@@ -1,5 +1,7 @@
 namespace Alderex.UI.About
 {
+    using Alderex.Flows.About;
+
     /// <summary>
     /// Supplies and shows information about the application.
     /// </summary>

@@ -3,9 +3,10 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Alderex.Core;
+using Alderex.UI.Preferences;
 using ComponentFactory.Krypton.Toolkit;
 
-namespace Alderex.UI.Preferences
+namespace Alderex.Flows.Preferences
 {
   /// <summary>
   /// Modal dialog shown when the saved access token has expired; it asks for the account and

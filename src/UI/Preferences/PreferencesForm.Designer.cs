@@ -1,4 +1,4 @@
-namespace Alderex.UI.Preferences {
+namespace Alderex.Flows.Preferences {
     partial class PreferencesForm {
         /// <summary>
         /// Required designer variable.
@@ -15,6 +15,10 @@ namespace Alderex.UI.Preferences {
         private global::ComponentFactory.Krypton.Toolkit.KryptonComboBox cbAvailableCalendars;
         private global::ComponentFactory.Krypton.Toolkit.KryptonComboBox kryptonComboBox1;
         private global::ComponentFactory.Krypton.Toolkit.KryptonTextBox txtRemindPeriod;
+        private System.Windows.Forms.CheckBox chkAutomaticallyCheckForUpdates;
+        private System.Windows.Forms.CheckBox chkOnlyDisplayLiveEvents;
+        private global::ComponentFactory.Krypton.Toolkit.KryptonComboBox cbDoubleClickAction;
+        private global::ComponentFactory.Krypton.Toolkit.KryptonComboBox cbTheme;
 
         /// <summary>
         /// Clean up any resources being used.
@@ -55,6 +59,12 @@ namespace Alderex.UI.Preferences {
             kryptonLabel1 = new global::ComponentFactory.Krypton.Toolkit.KryptonLabel();
             kryptonLabel4 = new global::ComponentFactory.Krypton.Toolkit.KryptonLabel();
             this.kryptonComboBox1 = new global::ComponentFactory.Krypton.Toolkit.KryptonComboBox();
+            this.chkAutomaticallyCheckForUpdates = new System.Windows.Forms.CheckBox();
+            this.chkOnlyDisplayLiveEvents = new System.Windows.Forms.CheckBox();
+            this.cbDoubleClickAction = new global::ComponentFactory.Krypton.Toolkit.KryptonComboBox();
+            this.cbTheme = new global::ComponentFactory.Krypton.Toolkit.KryptonComboBox();
+            global::ComponentFactory.Krypton.Toolkit.KryptonLabel kryptonLabel5 = new global::ComponentFactory.Krypton.Toolkit.KryptonLabel();
+            global::ComponentFactory.Krypton.Toolkit.KryptonLabel kryptonLabel6 = new global::ComponentFactory.Krypton.Toolkit.KryptonLabel();
             ((System.ComponentModel.ISupportInitialize)(this.kryptonPanel)).BeginInit();
             this.kryptonPanel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.cbAvailableCalendars)).BeginInit();
@@ -72,10 +82,16 @@ namespace Alderex.UI.Preferences {
             this.kryptonPanel.Controls.Add(this.btnCredentials);
             this.kryptonPanel.Controls.Add(this.btnCancel);
             this.kryptonPanel.Controls.Add(this.btnOK);
+            this.kryptonPanel.Controls.Add(this.chkAutomaticallyCheckForUpdates);
+            this.kryptonPanel.Controls.Add(this.chkOnlyDisplayLiveEvents);
+            this.kryptonPanel.Controls.Add(kryptonLabel5);
+            this.kryptonPanel.Controls.Add(this.cbDoubleClickAction);
+            this.kryptonPanel.Controls.Add(kryptonLabel6);
+            this.kryptonPanel.Controls.Add(this.cbTheme);
             this.kryptonPanel.Dock = System.Windows.Forms.DockStyle.Fill;
             this.kryptonPanel.Location = new System.Drawing.Point(0, 0);
             this.kryptonPanel.Name = "kryptonPanel";
-            this.kryptonPanel.Size = new System.Drawing.Size(480, 112);
+            this.kryptonPanel.Size = new System.Drawing.Size(480, 172);
             this.kryptonPanel.TabIndex = 0;
             // 
             // txtRemindPeriod
@@ -121,7 +137,7 @@ namespace Alderex.UI.Preferences {
             // btnCredentials
             // 
             this.btnCredentials.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.btnCredentials.Location = new System.Drawing.Point(13, 81);
+            this.btnCredentials.Location = new System.Drawing.Point(13, 141);
             this.btnCredentials.Name = "btnCredentials";
             this.btnCredentials.Size = new System.Drawing.Size(223, 19);
             this.btnCredentials.TabIndex = 8;
@@ -132,7 +148,7 @@ namespace Alderex.UI.Preferences {
             // 
             this.btnCancel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.btnCancel.Location = new System.Drawing.Point(378, 75);
+            this.btnCancel.Location = new System.Drawing.Point(378, 135);
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Size = new System.Drawing.Size(90, 25);
             this.btnCancel.TabIndex = 7;
@@ -142,7 +158,7 @@ namespace Alderex.UI.Preferences {
             // btnOK
             // 
             this.btnOK.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnOK.Location = new System.Drawing.Point(282, 75);
+            this.btnOK.Location = new System.Drawing.Point(282, 135);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(90, 25);
             this.btnOK.TabIndex = 6;
@@ -189,13 +205,47 @@ namespace Alderex.UI.Preferences {
             this.kryptonComboBox1.Size = new System.Drawing.Size(366, 22);
             this.kryptonComboBox1.TabIndex = 1;
             // 
+            // chkAutomaticallyCheckForUpdates
+            // 
+            this.chkAutomaticallyCheckForUpdates.Location = new System.Drawing.Point(13, 70);
+            this.chkAutomaticallyCheckForUpdates.Size = new System.Drawing.Size(220, 20);
+            this.chkAutomaticallyCheckForUpdates.Text = "Check for updates automatically";
+            // 
+            // chkOnlyDisplayLiveEvents
+            // 
+            this.chkOnlyDisplayLiveEvents.Location = new System.Drawing.Point(250, 70);
+            this.chkOnlyDisplayLiveEvents.Size = new System.Drawing.Size(218, 20);
+            this.chkOnlyDisplayLiveEvents.Text = "Only display live events";
+            // 
+            // kryptonLabel5
+            // 
+            kryptonLabel5.Location = new System.Drawing.Point(13, 101);
+            kryptonLabel5.Values.Text = "On double-click";
+            // 
+            // cbDoubleClickAction
+            // 
+            this.cbDoubleClickAction.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbDoubleClickAction.Location = new System.Drawing.Point(110, 99);
+            this.cbDoubleClickAction.Size = new System.Drawing.Size(150, 22);
+            // 
+            // kryptonLabel6
+            // 
+            kryptonLabel6.Location = new System.Drawing.Point(290, 101);
+            kryptonLabel6.Values.Text = "Theme";
+            // 
+            // cbTheme
+            // 
+            this.cbTheme.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbTheme.Location = new System.Drawing.Point(340, 99);
+            this.cbTheme.Size = new System.Drawing.Size(128, 22);
+            // 
             // PreferencesForm
             // 
             this.AcceptButton = this.btnOK;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.CancelButton = this.btnCancel;
-            this.ClientSize = new System.Drawing.Size(480, 112);
+            this.ClientSize = new System.Drawing.Size(480, 172);
             this.Controls.Add(this.kryptonPanel);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;

@@ -1,7 +1,8 @@
-namespace Alderex.UI.Preferences
+namespace Alderex.Flows.Preferences
 {
     using System;
     using Alderex.Core;
+    using Alderex.Core.Settings;
     using ComponentFactory.Krypton.Toolkit;
 
     public partial class PreferencesForm : KryptonForm, IPreferencesForm
@@ -28,6 +29,14 @@ namespace Alderex.UI.Preferences
 
             this.txtRemindPeriod.Text = viewModel.RemindPeriod;
             this.LoadUserCalendars(viewModel.UserSubscriptions, viewModel.ActiveSubscription);
+            this.chkAutomaticallyCheckForUpdates.Checked = viewModel.AutomaticallyCheckForUpdates;
+            this.chkOnlyDisplayLiveEvents.Checked = viewModel.OnlyDisplayLiveEvents;
+            this.cbDoubleClickAction.DataSource = viewModel.AvailableDoubleClickActions;
+            this.cbDoubleClickAction.DisplayMember = "Name";
+            this.cbDoubleClickAction.SelectedItem = viewModel.DoubleClickAction;
+            this.cbTheme.DataSource = viewModel.AvailableThemes;
+            this.cbTheme.DisplayMember = "Name";
+            this.cbTheme.SelectedItem = viewModel.Theme;
         }
 
         /// <summary>
@@ -38,15 +47,13 @@ namespace Alderex.UI.Preferences
         {
             var viewModel = this.controller.RetrieveCalendarSubscriptions(true);
 
-            // An authorization error is checked before a network error, so only one tooltip
-            // appears even if both flags are set.
-            if (viewModel.AuthorizationErrorOccurred) 
+            if (viewModel.Status == CalendarRequestStatus.AuthorizationError)
             {
                 this.errorToolTip.Show("Unable to retrieve the calendars because your Google authentication token has expired.\nPlease re-enter your Google username and password.", this.cbAvailableCalendars);
                 return;
             }
 
-            if (viewModel.NetworkErrorOccurred)
+            if (viewModel.Status == CalendarRequestStatus.NetworkError)
             {
                 this.errorToolTip.Show("Unable to retrieve the calendars because of a network error.", this.cbAvailableCalendars);
                 return;
@@ -74,11 +81,13 @@ namespace Alderex.UI.Preferences
         /// </summary>
         private void OnOK(object sender, EventArgs e)
         {
-            var viewModel = this.controller.UpdatePreferences(new PreferencesInputModel()
-                        {
-                            RemindPeriod = this.txtRemindPeriod.Text,
-                            ActiveSubscription = (CalendarSubscription)this.cbAvailableCalendars.SelectedItem
-                        });
+            var viewModel = this.controller.UpdatePreferences(new PreferencesInputModel(
+                            (CalendarSubscription)this.cbAvailableCalendars.SelectedItem,
+                            this.txtRemindPeriod.Text,
+                            this.chkAutomaticallyCheckForUpdates.Checked,
+                            (DoubleClickAction)this.cbDoubleClickAction.SelectedItem,
+                            this.chkOnlyDisplayLiveEvents.Checked,
+                            (Theme)this.cbTheme.SelectedItem));
 
             if (!viewModel.RemindPeriodIsValid)
             {

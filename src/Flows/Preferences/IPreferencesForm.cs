@@ -1,0 +1,6 @@
+namespace Alderex.Flows.Preferences
+{
+    public interface IPreferencesForm : IForm
+    {
+    }
+}
