@@ -1,0 +1,168 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using System.Windows.Forms;
+using Alderex.Core.Infrastructure;
+using Autofac;
+using Newtonsoft.Json;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Alderex.Tests
+{
+    /// <summary>
+    /// Starts the program's container on a fresh data folder, the way Main does, with the calendar
+    /// service stand-in reached through http_proxy.
+    /// </summary>
+    internal static class TestHost
+    {
+        public static readonly int Port = FreePort();
+        public static readonly string Root = FindRoot();
+
+        static TestHost()
+        {
+            Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + Port);
+        }
+
+        public static IContainer StartProgram(bool freshDataFolder = true)
+        {
+            if (freshDataFolder)
+            {
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "alderex-tests", Guid.NewGuid().ToString("N")));
+            }
+
+            ContainerAccessor.RegisterComponents();
+            foreach (var task in ContainerAccessor.Resolve<IEnumerable<IStartupTask>>())
+            {
+                task.Execute();
+            }
+
+            return ContainerAccessor.Container;
+        }
+
+        /// <summary>
+        /// Acts as the user on the first open form of type T, on its own thread.
+        /// </summary>
+        public static void WhenShown<T>(Action<T> act) where T : Form
+        {
+            new Thread(() =>
+            {
+                for (var i = 0; i < 600; i++)
+                {
+                    var form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                    if (form != null)
+                    {
+                        form.Invoke(new Action(() => act(form)));
+                        return;
+                    }
+
+                    Thread.Sleep(100);
+                }
+            }) { IsBackground = true }.Start();
+        }
+
+        public static void Type(Form form, string controlName, string text)
+        {
+            form.Controls.Find(controlName, true)[0].Text = text;
+        }
+
+        /// <summary>
+        /// Pumps the UI thread's messages until the condition holds.
+        /// </summary>
+        public static bool PumpUntil(Func<bool> condition)
+        {
+            for (var i = 0; i < 600 && !condition(); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(100);
+            }
+
+            return condition();
+        }
+
+        private static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        private static string FindRoot()
+        {
+            var folder = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(folder, "stubs", "calendar_server.py")))
+            {
+                folder = Path.GetDirectoryName(folder.TrimEnd('/'));
+            }
+
+            return folder;
+        }
+    }
+
+    /// <summary>
+    /// The stubs/ calendar server on 127.0.0.1, with one user whose calendar holds the given events.
+    /// </summary>
+    internal class CalendarServer : IDisposable
+    {
+        public const string Email = "jane.doe@example.com";
+        public const string Password = "reminders";
+        public const string FeedUri = "http://www.google.com/calendar/feeds/jane.doe/private/full";
+
+        private readonly string dataFile = Path.GetTempFileName();
+        private Process process;
+
+        public CalendarServer(string newestVersion, params object[] events)
+        {
+            var data = new
+            {
+                updateInfo = new { ApplicationVersion = newestVersion, UpdateAddress = "http://updates.example/alderex/download" },
+                users = new[] { new { email = Email, password = Password, calendars = new[] { new { id = "jane.doe", title = "Jane Doe", events } } } }
+            };
+            File.WriteAllText(dataFile, JsonConvert.SerializeObject(data));
+            Start();
+        }
+
+        public string Data
+        {
+            get { return File.ReadAllText(dataFile); }
+        }
+
+        public static object EventIn(TimeSpan fromNow, string title)
+        {
+            var start = DateTime.Now + fromNow;
+            return new { id = Guid.NewGuid().ToString("N"), title, start = start.ToString("s"), end = start.AddHours(1).ToString("s") };
+        }
+
+        public void Start()
+        {
+            process = Process.Start(new ProcessStartInfo("python3", string.Format("\"{0}\" \"{1}\" {2}", Path.Combine(TestHost.Root, "stubs", "calendar_server.py"), dataFile, TestHost.Port))
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true
+            });
+            process.StandardOutput.ReadLine();
+            process.ErrorDataReceived += (s, e) => { };
+            process.BeginErrorReadLine();
+        }
+
+        public void Stop()
+        {
+            process.Kill();
+            process.WaitForExit();
+        }
+
+        public void Dispose()
+        {
+            Stop();
+        }
+    }
+}
