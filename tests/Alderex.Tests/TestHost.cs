@@ -47,22 +47,24 @@ namespace Alderex.Tests
         }
 
         /// <summary>
-        /// Acts as the user on the first open form of type T, on its own thread.
+        /// Acts as the user, on a thread of its own: each step is done on the next form shown.
         /// </summary>
-        public static void WhenShown<T>(Action<T> act) where T : Form
+        public static void ActAsUser(params Action<Form>[] steps)
         {
             new Thread(() =>
             {
-                for (var i = 0; i < 600; i++)
+                var handled = new List<Form>();
+                foreach (var step in steps)
                 {
-                    var form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                    if (form != null)
+                    Form form = null;
+                    for (var i = 0; i < 600 && form == null; i++)
                     {
-                        form.Invoke(new Action(() => act(form)));
-                        return;
+                        Thread.Sleep(100);
+                        form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && !handled.Contains(f));
                     }
 
-                    Thread.Sleep(100);
+                    handled.Add(form);
+                    form.Invoke(new Action(() => step(form)));
                 }
             }) { IsBackground = true }.Start();
         }
@@ -133,6 +135,20 @@ namespace Alderex.Tests
         public string Data
         {
             get { return File.ReadAllText(dataFile); }
+        }
+
+        /// <summary>
+        /// Stores the account, a fresh token and the calendar, as the wizard does.
+        /// </summary>
+        public static void SignIn(IContainer container)
+        {
+            var storage = container.Resolve<Alderex.Core.Settings.ISettingsStorage>();
+            var settings = storage.Get();
+            settings.Email = Email;
+            settings.AuthenticationToken = container.Resolve<Alderex.Core.ICalendarFacade>().RetrieveAuthenticationToken(Email, Password).Token;
+            settings.ActiveSubscription = new Alderex.Core.CalendarSubscription { Title = "Jane Doe", Uri = FeedUri };
+            settings.AutomaticallyCheckForUpdates = false;
+            storage.Save(settings);
         }
 
         public static object EventIn(TimeSpan fromNow, string title)
