@@ -16,8 +16,8 @@ namespace Alderex.UI.Preferences
     {
         private readonly Func<CredentialsViewModel> retrieveCredentials;
         private readonly Func<CredentialsInputModel, CredentialsViewModel> verifyCredentials;
-        private readonly KryptonTextBox txtAccount = new KryptonTextBox { Location = new Point(81, 68), Size = new Size(334, 22) };
-        private readonly KryptonTextBox txtPassword = new KryptonTextBox { Location = new Point(81, 94), Size = new Size(334, 22), UseSystemPasswordChar = true };
+        private readonly KryptonTextBox txtAccount = new KryptonTextBox { Name = "txtAccount", Location = new Point(81, 68), Size = new Size(334, 22) };
+        private readonly KryptonTextBox txtPassword = new KryptonTextBox { Name = "txtPassword", Location = new Point(81, 94), Size = new Size(334, 22), UseSystemPasswordChar = true };
 
         public CredentialsForm(IPreferencesController controller)
             : this(controller.RetrieveCredentials, controller.VerifyCredentials, "OK")
