@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Alderex.Core;
@@ -25,16 +24,11 @@ namespace Alderex.Tests
         [Fact]
         public void AConfiguredProgramShowsItsTrayIconAndItsDaemonRemindsOfADueEvent()
         {
-            using (var server = new CalendarServer("1.0.0.0", CalendarServer.EventIn(TimeSpan.FromMinutes(10), "Team meeting")))
+            using (new CalendarServer("1.0.0.0", CalendarServer.EventIn(TimeSpan.FromMinutes(10), "Team meeting")))
             {
-                var container = TestHost.StartProgram();
-                CalendarServer.SignIn(container);
-                container.Resolve<IAppController>().Execute<UpdateApplicationWidePalette>();
+                var container = TestHost.StartConfiguredProgram();
 
-                var context = new AlderexApplicationContext();
-
-                Assert.True(context.SuccessfulStart);
-                var trayIcon = (NotifyIcon)typeof(TrayIconController).GetField("icon", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(container.Resolve<ITrayIconController>());
+                var trayIcon = TestHost.Field<NotifyIcon>(container.Resolve<ITrayIconController>(), "icon");
                 Assert.True(trayIcon.Visible);
                 Assert.True(TestHost.PumpUntil(() => Application.OpenForms.OfType<Form1>().Any(f => f.Text == "Team meeting")));
                 Application.OpenForms.OfType<Form1>().ToList().ForEach(f => f.Close());

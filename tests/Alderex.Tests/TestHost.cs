@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Alderex.Core.Infrastructure;
@@ -47,7 +48,29 @@ namespace Alderex.Tests
         }
 
         /// <summary>
-        /// Acts as the user, on a thread of its own: each step is done on the next form shown.
+        /// Starts a program that the wizard already configured, as Main does, to its tray icon.
+        /// </summary>
+        public static IContainer StartConfiguredProgram()
+        {
+            var container = StartProgram();
+            CalendarServer.SignIn(container);
+            container.Resolve<IAppController>().Execute<UpdateApplicationWidePalette>();
+            Assert.True(new AlderexApplicationContext().SuccessfulStart);
+            return container;
+        }
+
+        public static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        public static Control Find(Form form, string controlName)
+        {
+            return form.Controls.Find(controlName, true)[0];
+        }
+
+        /// <summary>
+        /// Acts as the user, on a thread of its own: each step is done on the next dialog shown.
         /// </summary>
         public static void ActAsUser(params Action<Form>[] steps)
         {
@@ -60,7 +83,7 @@ namespace Alderex.Tests
                     for (var i = 0; i < 600 && form == null; i++)
                     {
                         Thread.Sleep(100);
-                        form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && !handled.Contains(f));
+                        form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Modal && !handled.Contains(f));
                     }
 
                     handled.Add(form);
@@ -71,7 +94,7 @@ namespace Alderex.Tests
 
         public static void Type(Form form, string controlName, string text)
         {
-            form.Controls.Find(controlName, true)[0].Text = text;
+            Find(form, controlName).Text = text;
         }
 
         /// <summary>

@@ -207,12 +207,14 @@ namespace Alderex.Flows.Preferences {
             // 
             // chkAutomaticallyCheckForUpdates
             // 
+            this.chkAutomaticallyCheckForUpdates.Name = "chkAutomaticallyCheckForUpdates";
             this.chkAutomaticallyCheckForUpdates.Location = new System.Drawing.Point(13, 70);
             this.chkAutomaticallyCheckForUpdates.Size = new System.Drawing.Size(220, 20);
             this.chkAutomaticallyCheckForUpdates.Text = "Check for updates automatically";
             // 
             // chkOnlyDisplayLiveEvents
             // 
+            this.chkOnlyDisplayLiveEvents.Name = "chkOnlyDisplayLiveEvents";
             this.chkOnlyDisplayLiveEvents.Location = new System.Drawing.Point(250, 70);
             this.chkOnlyDisplayLiveEvents.Size = new System.Drawing.Size(218, 20);
             this.chkOnlyDisplayLiveEvents.Text = "Only display live events";
@@ -225,6 +227,7 @@ namespace Alderex.Flows.Preferences {
             // cbDoubleClickAction
             // 
             this.cbDoubleClickAction.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbDoubleClickAction.Name = "cbDoubleClickAction";
             this.cbDoubleClickAction.Location = new System.Drawing.Point(110, 99);
             this.cbDoubleClickAction.Size = new System.Drawing.Size(150, 22);
             // 
@@ -236,6 +239,7 @@ namespace Alderex.Flows.Preferences {
             // cbTheme
             // 
             this.cbTheme.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbTheme.Name = "cbTheme";
             this.cbTheme.Location = new System.Drawing.Point(340, 99);
             this.cbTheme.Size = new System.Drawing.Size(128, 22);
             // 
