@@ -95,11 +95,47 @@ namespace Alderex.Tests
                 var donate = Assert.Throws<Win32Exception>(() => menu.Items.Cast<ToolStripItem>().Single(i => i.Text == "&Donate").PerformClick());
 
                 Assert.Equal("Alderex|Version 1.0.0.0|Copyright © " + DateTime.Now.Year + "|OK", aboutText);
-                Assert.Single(Application.OpenForms.OfType<QuickAddForm>());
+                var quickAdd = Application.OpenForms.OfType<QuickAddForm>().Single();
+                ((Button)TestHost.Find(quickAdd, "btnAdd")).PerformClick();
+                Assert.True(quickAdd.Visible);
                 Assert.Single(Application.OpenForms.OfType<PreferencesForm>());
                 Assert.Contains("ShowCalendarHandler.Handle", showCalendar.StackTrace);
                 Assert.Contains("StartProcessHandler.Handle", donate.StackTrace);
                 Application.OpenForms.OfType<Form>().Where(f => f.Visible).ToList().ForEach(f => f.Close());
+                container.Resolve<ITrayIconController>().Dispose();
+            }
+        }
+
+        [Fact]
+        public void QuickAddWarnsOfANetworkErrorAndAfterAnExpiredTokenAsksForThePasswordAndReopens()
+        {
+            using (var server = new CalendarServer("1.0.0.0"))
+            {
+                var container = TestHost.StartConfiguredProgram();
+                var quickAdd = container.Resolve<IQuickAddController>();
+                string warning = null;
+                TestHost.ActAsUser(
+                    box =>
+                    {
+                        warning = TestHost.Field<string>(box, "msgbox_text");
+                        box.Controls.OfType<Button>().Single().PerformClick();
+                    },
+                    credentials =>
+                    {
+                        TestHost.Type(credentials, "txtPassword", CalendarServer.Password);
+                        credentials.AcceptButton.PerformClick();
+                    });
+
+                server.Stop();
+                quickAdd.QuickAdd(new QuickAddInputModel("Call Bob at 7pm"));
+                Assert.True(TestHost.PumpUntil(() => warning != null));
+                server.Start();
+                quickAdd.QuickAdd(new QuickAddInputModel("Call Bob at 7pm"));
+                Assert.True(TestHost.PumpUntil(() => Application.OpenForms.OfType<QuickAddForm>().Any(f => f.Visible)));
+
+                Assert.Equal("Encountered a network error while trying to create the event.", warning);
+                Assert.DoesNotContain("Call Bob", server.Data);
+                Application.OpenForms.OfType<QuickAddForm>().Single(f => f.Visible).Close();
                 container.Resolve<ITrayIconController>().Dispose();
             }
         }
