@@ -19,10 +19,7 @@ namespace Google.GData.Client
 {
     public enum GDataRequestType
     {
-        Query,
-        Insert,
-        Update,
-        Delete
+        Insert
     }
 
     public class GDataRequestException : Exception
@@ -287,12 +284,12 @@ namespace Google.GData.Calendar
         }
 
         /// <summary>
-        /// Posts the entry to the feed and returns the server's answer.
+        /// Posts the entry to the feed for insertion and returns the server's answer.
         /// </summary>
         public Stream EntrySend(Uri feedUri, AtomEntry baseEntry, GDataRequestType type)
         {
             var request = CreateRequest(feedUri.AbsoluteUri);
-            request.Method = type == GDataRequestType.Insert ? "POST" : type == GDataRequestType.Update ? "PUT" : "DELETE";
+            request.Method = "POST";
             request.ContentType = "application/atom+xml";
             var body = Encoding.UTF8.GetBytes(baseEntry.ToXml().ToString());
             return Execute(request, body);

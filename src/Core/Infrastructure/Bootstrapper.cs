@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -82,7 +81,6 @@ namespace Alderex.Core.Infrastructure
             builder.RegisterType<EventsLock>().SingleInstance();
             builder.Register(context => Container).As<IContainer>().SingleInstance();
             builder.Register(context => NLog.LogManager.GetLogger("logger")).As<NLog.Logger>().SingleInstance();
-            builder.RegisterType<Settings.SettingsStorage>().As<Settings.ISettingsStorage>().SingleInstance();
             // Startup tasks run in this order: logging first, then the data folder, then the
             // exception handlers, before any window exists.
             builder.RegisterType<ConfigureLogger>().As<IStartupTask>().SingleInstance();
