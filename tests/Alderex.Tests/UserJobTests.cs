@@ -189,6 +189,33 @@ namespace Alderex.Tests
         }
 
         [Fact]
+        public void ThePreferencesCredentialsDialogIsPrefilledAndClosesOnlyOnVerifiedCredentials()
+        {
+            using (new CalendarServer("1.0.0.0"))
+            {
+                var container = TestHost.StartProgram();
+                CalendarServer.SignIn(container);
+                string prefilledAccount = null;
+                var refusedFormStayedOpen = false;
+                TestHost.ActAsUser(credentials =>
+                {
+                    prefilledAccount = TestHost.Find(credentials, "txtAccount").Text;
+                    TestHost.Type(credentials, "txtPassword", "wrong");
+                    credentials.AcceptButton.PerformClick();
+                    refusedFormStayedOpen = credentials.DialogResult == DialogResult.None;
+                    TestHost.Type(credentials, "txtPassword", CalendarServer.Password);
+                    credentials.AcceptButton.PerformClick();
+                });
+
+                var viewModel = container.Resolve<IPreferencesController>().SetCredentials();
+
+                Assert.Equal(CalendarServer.Email, prefilledAccount);
+                Assert.True(refusedFormStayedOpen);
+                Assert.Equal(new[] { "Jane Doe" }, viewModel.UserSubscriptions.Select(c => c.Title));
+            }
+        }
+
+        [Fact]
         public void RefreshingTheCalendarListTellsAnExpiredTokenFromANetworkError()
         {
             var server = new CalendarServer("1.0.0.0");
