@@ -374,7 +374,7 @@ namespace ComponentFactory.Krypton.Toolkit
 
         public KryptonContextMenuCollection Items { get; private set; }
 
-        public ContextMenuStrip Show(object caller)
+        public void Show(object caller)
         {
             var strip = new ContextMenuStrip();
             foreach (var group in Items)
@@ -392,7 +392,6 @@ namespace ComponentFactory.Krypton.Toolkit
             }
 
             strip.Show(Cursor.Position);
-            return strip;
         }
     }
 }
