@@ -15,7 +15,7 @@ namespace Alderex.Flows
             return new Form1(viewModel, controller);
         }
 
-        public IPreferencesForm BuildPreferencesForm(IPreferencesController controller)
+        public IPreferencesForm BuildPreferencesForm(Preferences.IPreferencesController controller)
         {
             return new PreferencesForm(controller);
         }
@@ -40,7 +40,7 @@ namespace Alderex.Flows
             return new WizardForm("Finished", "All set. The reminders run from the icon in the system tray.", "&Finish");
         }
 
-        public ICredentialsForm BuildStandAloneCredentialsForm(IPreferencesController controller)
+        public ICredentialsForm BuildStandAloneCredentialsForm(Preferences.IPreferencesController controller)
         {
             return new CredentialsStandAloneForm(controller);
         }

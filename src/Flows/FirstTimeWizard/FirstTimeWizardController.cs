@@ -16,10 +16,10 @@ namespace Alderex.Flows.FirstTimeWizard
     public class FirstTimeWizardController : IFirstTimeWizardController
     {
         private readonly IFormFactory formFactory;
-        private readonly IPreferencesController preferencesController;
+        private readonly Preferences.IPreferencesController preferencesController;
         private readonly ISettingsStorage settingsStorage;
 
-        public FirstTimeWizardController(IFormFactory formFactory, IPreferencesController preferencesController, ISettingsStorage settingsStorage)
+        public FirstTimeWizardController(IFormFactory formFactory, Preferences.IPreferencesController preferencesController, ISettingsStorage settingsStorage)
         {
             this.formFactory = formFactory;
             this.settingsStorage = settingsStorage;

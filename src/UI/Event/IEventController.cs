@@ -1,6 +1,7 @@
 namespace Alderex.UI.Event
 {
     using Alderex.Core;
+    using Alderex.Flows.Event;
 
     /// <summary>
     /// Shows an event reminder and handles snooze and dismiss.

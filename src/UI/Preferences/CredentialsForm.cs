@@ -14,12 +14,11 @@ namespace Alderex.UI.Preferences
     /// </summary>
     public class CredentialsForm : WizardForm, ICredentialsForm
     {
-        private readonly Func<CredentialsViewModel> retrieveCredentials;
         private readonly Func<CredentialsInputModel, CredentialsViewModel> verifyCredentials;
         private readonly KryptonTextBox txtAccount = new KryptonTextBox { Name = "txtAccount", Location = new Point(81, 68), Size = new Size(334, 22) };
         private readonly KryptonTextBox txtPassword = new KryptonTextBox { Name = "txtPassword", Location = new Point(81, 94), Size = new Size(334, 22), UseSystemPasswordChar = true };
 
-        public CredentialsForm(IPreferencesController controller)
+        public CredentialsForm(Flows.Preferences.IPreferencesController controller)
             : this(controller.RetrieveCredentials, controller.VerifyCredentials, "OK")
         {
         }
@@ -32,7 +31,6 @@ namespace Alderex.UI.Preferences
         private CredentialsForm(Func<CredentialsViewModel> retrieveCredentials, Func<CredentialsInputModel, CredentialsViewModel> verifyCredentials, string nextText)
             : base("Google account", "Enter your Google username and password.", nextText)
         {
-            this.retrieveCredentials = retrieveCredentials;
             this.verifyCredentials = verifyCredentials;
             Panel.Controls.Add(new KryptonLabel { Location = new Point(12, 70), Text = "Username:" });
             Panel.Controls.Add(new KryptonLabel { Location = new Point(12, 96), Text = "Password:" });

@@ -2,6 +2,7 @@ namespace Alderex.UI.Preferences
 {
     using System.Windows.Forms;
     using Alderex.Core.Infrastructure;
+    using Alderex.Core.Settings;
 
     /// <summary>
     /// Drives the preferences and credentials dialogs and validates their input.
