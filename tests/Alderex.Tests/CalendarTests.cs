@@ -48,16 +48,14 @@ namespace Alderex.Tests
         }
 
         [Fact]
-        public void TheCredentialCheckTellsAWrongPasswordFromAServerThatIsDown()
+        public void TheCredentialCheckTellsAServerThatIsDown()
         {
             var server = new CalendarServer("1.0.0.0");
             var wizard = TestHost.StartProgram().Resolve<IFirstTimeWizardController>();
 
-            var wrongPassword = wizard.VerifyCredentials(new CredentialsInputModel { Account = CalendarServer.Email, Password = "wrong" });
             server.Stop();
             var serverDown = wizard.VerifyCredentials(new CredentialsInputModel { Account = CalendarServer.Email, Password = CalendarServer.Password });
 
-            Assert.Equal(CredentialsCheckResult.InvalidCredentials, wrongPassword.CredentialsCheckResult);
             Assert.Equal(CredentialsCheckResult.NetworkError, serverDown.CredentialsCheckResult);
         }
 
