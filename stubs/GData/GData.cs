@@ -245,14 +245,9 @@ namespace Google.GData.Calendar
             request.ContentType = "application/x-www-form-urlencoded";
             var body = Encoding.UTF8.GetBytes("accountType=GOOGLE&service=cl&Email=" + Uri.EscapeDataString(username ?? "") +
                                               "&Passwd=" + Uri.EscapeDataString(password ?? "") + "&source=" + Uri.EscapeDataString(applicationName));
-            using (var stream = request.GetRequestStream())
-            {
-                stream.Write(body, 0, body.Length);
-            }
-
             try
             {
-                token = ReadField(ReadAll(request.GetResponse()), "Auth");
+                token = ReadField(ReadAll(Send(request, body)), "Auth");
                 return token;
             }
             catch (WebException ex)
@@ -324,20 +319,28 @@ namespace Google.GData.Calendar
         {
             try
             {
-                if (body != null)
-                {
-                    using (var stream = request.GetRequestStream())
-                    {
-                        stream.Write(body, 0, body.Length);
-                    }
-                }
-
-                return new MemoryStream(Encoding.UTF8.GetBytes(ReadAll(request.GetResponse())));
+                return new MemoryStream(Encoding.UTF8.GetBytes(ReadAll(Send(request, body))));
             }
             catch (WebException ex)
             {
                 throw new GDataRequestException("Execution of request failed: " + request.RequestUri, ex);
             }
+        }
+
+        /// <summary>
+        /// Writes the body, when there is one, and returns the response.
+        /// </summary>
+        private static WebResponse Send(WebRequest request, byte[] body)
+        {
+            if (body != null)
+            {
+                using (var stream = request.GetRequestStream())
+                {
+                    stream.Write(body, 0, body.Length);
+                }
+            }
+
+            return request.GetResponse();
         }
 
         private static string ReadAll(WebResponse response)
