@@ -35,7 +35,7 @@ namespace Alderex.Core
         {
             // If another refresh or display still holds the lock past the timeout, this run is
             // skipped rather than queued.
-            if (!System.Threading.Monitor.TryEnter(eventsLock, this.appSettings.DaemonLockTimeout.Milliseconds))
+            if (!System.Threading.Monitor.TryEnter(eventsLock, this.appSettings.DaemonLockTimeout))
             {
                 return;
             }

@@ -33,7 +33,7 @@ namespace Alderex.Core
         /// </summary>
         public void Handle(RefreshEvents command)
         {
-            if (!System.Threading.Monitor.TryEnter(eventsLock, this.appSettings.DaemonLockTimeout.Milliseconds))
+            if (!System.Threading.Monitor.TryEnter(eventsLock, this.appSettings.DaemonLockTimeout))
             {
                 return;
             }

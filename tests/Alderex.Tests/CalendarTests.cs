@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Alderex.Core;
 using Alderex.Core.Infrastructure;
@@ -71,6 +72,30 @@ namespace Alderex.Tests
 
                 Assert.Equal(new[] { "Due soon", "Later today" }, container.Resolve<IEventStorage>().Events.Select(e => e.Name));
                 Assert.Equal(new[] { "Due soon" }, container.Resolve<ICalendar>().RetrieveEventsToDisplay().Select(e => e.Name));
+            }
+        }
+
+        [Fact]
+        public void TheDaemonWaitsUpToItsLockTimeoutForTheEventsLockBeforeItRefreshesAndDisplays()
+        {
+            using (new CalendarServer("1.0.0.0", CalendarServer.EventIn(TimeSpan.FromMinutes(10), "Due soon")))
+            {
+                var container = TestHost.StartProgram();
+                CalendarServer.SignIn(container);
+                typeof(AppSettings).GetProperty("DaemonLockTimeout").SetValue(container.Resolve<IAppSettings>(), TimeSpan.FromMinutes(1));
+                var eventsLock = container.Resolve<EventsLock>();
+                var appController = container.Resolve<IAppController>();
+
+                Monitor.Enter(eventsLock);
+                var daemonRun = new Thread(() => appController.Execute<RefreshEvents>().Execute<DisplayEvents>());
+                daemonRun.Start();
+                Thread.Sleep(500);
+                Monitor.Exit(eventsLock);
+                daemonRun.Join();
+
+                Assert.True(container.Resolve<IEventStorage>().Events.Single(e => e.Name == "Due soon").IsCurrentlyDisplayed);
+                Assert.True(TestHost.PumpUntil(() => Application.OpenForms.OfType<Flows.Event.Form1>().Any(f => f.Text == "Due soon")));
+                Application.OpenForms.OfType<Flows.Event.Form1>().ToList().ForEach(f => f.Close());
             }
         }
 
