@@ -71,8 +71,9 @@ namespace Alderex.Tests
             Assert.Same(DoubleClickAction.None, stored.DoubleClickAction);
             Assert.Equal(new Version(2, 0, 0, 0), stored.AlreadyRejectedApplicationVersion);
 
-            File.WriteAllText(appSettings.UserSettingsFile, container.Resolve<ICryptoHelper>().Encrypt("{\"Email\": \"old@example.com\"}"));
+            File.WriteAllText(appSettings.UserSettingsFile, container.Resolve<ICryptoHelper>().Encrypt("{\"Email\": \"old@example.com\", \"AlreadyRejectedApplicationVersion\": \"1.2.3\"}"));
             var upgraded = storage.Get();
+            storage.Save(upgraded);
 
             Assert.Equal("old@example.com", upgraded.Email);
             Assert.Same(DoubleClickAction.ShowCalendar, upgraded.DoubleClickAction);

@@ -11,7 +11,7 @@ namespace Alderex.Core.Settings
         public override void WriteJson(JsonWriter writer, object value, JsonSerializer serializer)
         {
             var version = (Version)value;
-            writer.WriteValue(version.ToString(4));
+            writer.WriteValue(version.ToString());
         }
 
         public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
