@@ -175,7 +175,7 @@ namespace Alderex.Tests
             ((CheckBox)TestHost.Find(form, "chkAutomaticallyCheckForUpdates")).Checked = false;
             ((CheckBox)TestHost.Find(form, "chkOnlyDisplayLiveEvents")).Checked = true;
             ((ComboBox)TestHost.Find(form, "cbDoubleClickAction")).SelectedItem = DoubleClickAction.ShowCalendar;
-            ((ComboBox)TestHost.Find(form, "cbTheme")).SelectedItem = Theme.Silver;
+            ((ComboBox)TestHost.Find(form, "cbTheme")).SelectedItem = Theme.Black;
             ok.PerformClick();
 
             var settings = container.Resolve<ISettingsStorage>().Get();
@@ -184,8 +184,8 @@ namespace Alderex.Tests
             Assert.False(settings.AutomaticallyCheckForUpdates);
             Assert.True(settings.OnlyDisplayLiveEvents);
             Assert.Same(DoubleClickAction.ShowCalendar, settings.DoubleClickAction);
-            Assert.Same(Theme.Silver, settings.Theme);
-            Assert.Equal(PaletteModeManager.Office2010Silver, new KryptonManager().GlobalPaletteMode);
+            Assert.Same(Theme.Black, settings.Theme);
+            Assert.Equal(PaletteModeManager.Office2010Black, new KryptonManager().GlobalPaletteMode);
         }
 
         [Fact]

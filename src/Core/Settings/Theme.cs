@@ -13,7 +13,7 @@ namespace Alderex.Core.Settings
         /// <summary>
         /// The implicit conversions below resolve values only through this array.
         /// </summary>
-        public static readonly Theme[] All = new[] { Blue, Silver, System };
+        public static readonly Theme[] All = new[] { Blue, Silver, Black, System };
 
         public Theme(int value, string name, PaletteModeManager kryptonVersion) : base(value, name)
         {
