@@ -32,7 +32,7 @@ namespace Alderex.Core.Infrastructure
             // A zero remind period, whether never stored or stored as zero, falls back to the
             // application default.
             if (RemindPeriod == TimeSpan.Zero) {
-                RemindPeriod = appSettings.DefaultRemindPeriod;
+                RemindPeriod = appSettings.DefaultUserSettings.RemindPeriod;
             }
         }
 

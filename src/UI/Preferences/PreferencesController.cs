@@ -120,7 +120,7 @@ namespace Alderex.UI.Preferences
       }
       else
       {
-        remindPeriod = appSettings.DefaultRemindPeriod;
+        remindPeriod = appSettings.DefaultUserSettings.RemindPeriod;
       }
 
       userSettingsUnsaved.ActiveSubscription = inputModel.ActiveSubscription;
