@@ -92,10 +92,9 @@ namespace Alderex.Flows.Preferences
             IList<CalendarSubscription> subscriptions;
             try
             {
-                // Calendars fetched here feed only the returned view model;
-                // UnsavedUserSettings.UserSubscriptions is not replaced, so the refreshed list is
-                // not persisted by this call.
-                subscriptions = calendarFacade.RetrieveCalendarsFor(UnsavedUserSettings.AuthenticationToken);
+                // The refreshed list replaces UnsavedUserSettings.UserSubscriptions, so it is saved
+                // with the calendar chosen from it.
+                subscriptions = UnsavedUserSettings.UserSubscriptions = calendarFacade.RetrieveCalendarsFor(UnsavedUserSettings.AuthenticationToken);
             }
             catch (UnauthorizedRequestException exception)
             {
