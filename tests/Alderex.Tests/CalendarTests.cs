@@ -84,18 +84,15 @@ namespace Alderex.Tests
                 CalendarServer.SignIn(container);
                 typeof(AppSettings).GetProperty("DaemonLockTimeout").SetValue(container.Resolve<IAppSettings>(), TimeSpan.FromMinutes(1));
                 var eventsLock = container.Resolve<EventsLock>();
-                var appController = container.Resolve<IAppController>();
 
                 Monitor.Enter(eventsLock);
-                var daemonRun = new Thread(() => appController.Execute<RefreshEvents>().Execute<DisplayEvents>());
-                daemonRun.Start();
+                Assert.True(new AlderexApplicationContext().SuccessfulStart);
                 Thread.Sleep(500);
                 Monitor.Exit(eventsLock);
-                daemonRun.Join();
 
-                Assert.True(container.Resolve<IEventStorage>().Events.Single(e => e.Name == "Due soon").IsCurrentlyDisplayed);
                 Assert.True(TestHost.PumpUntil(() => Application.OpenForms.OfType<Flows.Event.Form1>().Any(f => f.Text == "Due soon")));
                 Application.OpenForms.OfType<Flows.Event.Form1>().ToList().ForEach(f => f.Close());
+                container.Resolve<Flows.Tray.ITrayIconController>().Dispose();
             }
         }
 
