@@ -12,7 +12,7 @@ namespace Alderex.Flows
     {
         public IEventForm BuildEventForm(EventViewModel viewModel, IEventController controller)
         {
-            return new Form1(viewModel, controller);
+            return new ReminderForm(viewModel, controller);
         }
 
         public IPreferencesForm BuildPreferencesForm(Preferences.IPreferencesController controller)

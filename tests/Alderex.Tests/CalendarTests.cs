@@ -90,8 +90,8 @@ namespace Alderex.Tests
                 Thread.Sleep(500);
                 Monitor.Exit(eventsLock);
 
-                Assert.True(TestHost.PumpUntil(() => Application.OpenForms.OfType<Flows.Event.Form1>().Any(f => f.Text == "Due soon")));
-                Application.OpenForms.OfType<Flows.Event.Form1>().ToList().ForEach(f => f.Close());
+                Assert.True(TestHost.PumpUntil(() => Application.OpenForms.OfType<Flows.Event.ReminderForm>().Any(f => f.Text == "Due soon")));
+                Application.OpenForms.OfType<Flows.Event.ReminderForm>().ToList().ForEach(f => f.Close());
                 container.Resolve<Flows.Tray.ITrayIconController>().Dispose();
             }
         }

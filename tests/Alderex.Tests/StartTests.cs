@@ -30,8 +30,8 @@ namespace Alderex.Tests
 
                 var trayIcon = TestHost.Field<NotifyIcon>(container.Resolve<ITrayIconController>(), "icon");
                 Assert.True(trayIcon.Visible);
-                Assert.True(TestHost.PumpUntil(() => Application.OpenForms.OfType<Form1>().Any(f => f.Text == "Team meeting")));
-                Application.OpenForms.OfType<Form1>().ToList().ForEach(f => f.Close());
+                Assert.True(TestHost.PumpUntil(() => Application.OpenForms.OfType<ReminderForm>().Any(f => f.Text == "Team meeting")));
+                Application.OpenForms.OfType<ReminderForm>().ToList().ForEach(f => f.Close());
                 container.Resolve<ITrayIconController>().Dispose();
             }
         }

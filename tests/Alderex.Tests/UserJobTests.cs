@@ -29,9 +29,9 @@ namespace Alderex.Tests
             using (new CalendarServer("1.0.0.0", CalendarServer.EventIn(TimeSpan.FromMinutes(10), "Snooze me"), CalendarServer.EventIn(TimeSpan.FromMinutes(-5), "Dismiss me")))
             {
                 var container = TestHost.StartConfiguredProgram();
-                Assert.True(TestHost.PumpUntil(() => Application.OpenForms.OfType<Form1>().Count(f => f.Visible) == 2));
-                var snoozeMe = Application.OpenForms.OfType<Form1>().Single(f => f.Text == "Snooze me");
-                var dismissMe = Application.OpenForms.OfType<Form1>().Single(f => f.Text == "Dismiss me");
+                Assert.True(TestHost.PumpUntil(() => Application.OpenForms.OfType<ReminderForm>().Count(f => f.Visible) == 2));
+                var snoozeMe = Application.OpenForms.OfType<ReminderForm>().Single(f => f.Text == "Snooze me");
+                var dismissMe = Application.OpenForms.OfType<ReminderForm>().Single(f => f.Text == "Dismiss me");
 
                 Assert.Matches("^due in [0-9]+ minutes$", TestHost.Find(snoozeMe, "lblDueIn").Text);
                 Assert.Matches("^[0-9]+ minutes overdue$", TestHost.Find(dismissMe, "lblDueIn").Text);
@@ -59,9 +59,9 @@ namespace Alderex.Tests
             using (new CalendarServer("1.0.0.0", CalendarServer.EventIn(TimeSpan.FromMinutes(10), "Review www.example.com/review"), CalendarServer.EventIn(TimeSpan.FromMinutes(10), "Lunch")))
             {
                 var container = TestHost.StartConfiguredProgram();
-                Assert.True(TestHost.PumpUntil(() => Application.OpenForms.OfType<Form1>().Count(f => f.Visible) == 2));
-                var review = Application.OpenForms.OfType<Form1>().Single(f => f.Text.StartsWith("Review"));
-                var lunch = Application.OpenForms.OfType<Form1>().Single(f => f.Text == "Lunch");
+                Assert.True(TestHost.PumpUntil(() => Application.OpenForms.OfType<ReminderForm>().Count(f => f.Visible) == 2));
+                var review = Application.OpenForms.OfType<ReminderForm>().Single(f => f.Text.StartsWith("Review"));
+                var lunch = Application.OpenForms.OfType<ReminderForm>().Single(f => f.Text == "Lunch");
 
                 TestHost.Field<KryptonContextMenuItem>(review, "ctxiCopy").PerformClick();
 
@@ -245,7 +245,7 @@ namespace Alderex.Tests
             }
         }
 
-        private static string[] MenuTexts(Form1 reminder)
+        private static string[] MenuTexts(ReminderForm reminder)
         {
             var menu = TestHost.Field<KryptonContextMenu>(reminder, "ctxOptions");
             return ((KryptonContextMenuItems)menu.Items[0]).Items.Cast<KryptonContextMenuItem>().Select(i => i.Text).ToArray();

@@ -10,12 +10,12 @@ using ComponentFactory.Krypton.Toolkit;
 
 namespace Alderex.Flows.Event
 {
-    public partial class Form1 : KryptonForm, IEventForm
+    public partial class ReminderForm : KryptonForm, IEventForm
     {
         private readonly IEventController controller;
         private readonly EventViewModel viewModel;
 
-        public Form1(EventViewModel viewModel, IEventController controller)
+        public ReminderForm(EventViewModel viewModel, IEventController controller)
         {
             InitializeComponent();
 

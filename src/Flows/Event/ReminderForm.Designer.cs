@@ -6,7 +6,7 @@ using ComponentFactory.Krypton.Toolkit;
 
 namespace Alderex.Flows.Event
 {
-    partial class Form1
+    partial class ReminderForm
     {
         private IContainer components;
         private KryptonManager kryptonManager;
@@ -165,7 +165,7 @@ namespace Alderex.Flows.Event
             ctxiCopy.ShortcutKeys = Keys.Control | Keys.C;
             ctxiCopy.Text = "&Copy event title";
             // 
-            // Form1
+            // ReminderForm
             // 
             AcceptButton = btnSnooze;
             AutoScaleDimensions = new SizeF(6f, 13f);
@@ -174,7 +174,7 @@ namespace Alderex.Flows.Event
             Controls.Add(kryptonPanel);
             KeyPreview = true;
             MinimumSize = new Size(345, 120);
-            Name = "Form1";
+            Name = "ReminderForm";
             StateCommon.Header.Content.ShortText.Color1 = Color.Transparent;
             Text = "Form1";
             Load += OnLoad;
