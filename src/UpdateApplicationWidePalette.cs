@@ -27,7 +27,7 @@ namespace Alderex
             // GlobalPaletteMode applies to the whole application rather than one instance, so a
             // throwaway KryptonManager is enough.
             var km = new KryptonManager();
-            km.GlobalPaletteMode = settings.Theme.KryptonVersion;
+            km.GlobalPaletteMode = settings.Theme.PaletteMode;
         }
     }
 }

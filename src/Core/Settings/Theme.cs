@@ -15,12 +15,12 @@ namespace Alderex.Core.Settings
         /// </summary>
         public static readonly Theme[] All = new[] { Blue, Silver, Black, System };
 
-        public Theme(int value, string name, PaletteModeManager kryptonVersion) : base(value, name)
+        public Theme(int value, string name, PaletteModeManager paletteMode) : base(value, name)
         {
-            this.KryptonVersion = kryptonVersion;
+            this.PaletteMode = paletteMode;
         }
 
-        public PaletteModeManager KryptonVersion { get; private set; }
+        public PaletteModeManager PaletteMode { get; private set; }
 
         public static implicit operator Theme(int value)
         {
