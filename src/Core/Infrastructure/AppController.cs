@@ -23,8 +23,8 @@ namespace Alderex.Core.Infrastructure
 
         public IAppController Execute<T>(T commandData) where T : class, ICommand
         {
-            var command = container.Resolve<ICommandHandler<T>>();
-            command.Handle(commandData);
+            var handler = container.Resolve<ICommandHandler<T>>();
+            handler.Handle(commandData);
             return this;
         }
     }

@@ -21,14 +21,14 @@ namespace Alderex.Core.Settings
         /// <summary>
         /// Both conversions dereference the argument, so a null instance throws.
         /// </summary>
-        public static implicit operator Int32(NamedValue action)
+        public static implicit operator Int32(NamedValue namedValue)
         {
-            return action.Value;
+            return namedValue.Value;
         }
 
-        public static implicit operator String(NamedValue action)
+        public static implicit operator String(NamedValue namedValue)
         {
-            return action.Name;
+            return namedValue.Name;
         }
 
         public static implicit operator NamedValue(Int64 value)

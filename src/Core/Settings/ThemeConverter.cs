@@ -10,8 +10,8 @@ namespace Alderex.Core.Settings
         public override void WriteJson(JsonWriter writer, object value, JsonSerializer serializer)
         {
             // Persisted as the theme's integer value, not its name.
-            var action = (Theme)value;
-            writer.WriteValue((int)action);
+            var theme = (Theme)value;
+            writer.WriteValue((int)theme);
         }
 
         public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
