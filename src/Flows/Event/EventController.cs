@@ -36,7 +36,7 @@ namespace Alderex.Flows.Event
         public void Display(Core.Event evt)
         {
             _calendar.MarkAsDisplayed(evt);
-            _uiThread.Post((Action) (() =>
+            _uiThread.Post(() =>
                 {
                     var form = _formFactory.BuildEventForm(new EventViewModel
                                                     {
@@ -49,7 +49,7 @@ namespace Alderex.Flows.Event
                                                     },
                                             this);
                     form.Show();
-                }));
+                });
         }
 
         public EventViewModel Snooze(EventInputModel inputModel)
