@@ -160,9 +160,17 @@ namespace Alderex.Tests
         }
 
         [Fact]
-        public void PreferencesRefuseAnUnreadableRemindPeriodAndOtherwiseSaveTheSettingsAndApplyTheTheme()
+        public void PreferencesCancelSavesNothingAndOKRefusesAnUnreadableRemindPeriodAndOtherwiseSavesTheSettingsAndAppliesTheTheme()
         {
             var container = TestHost.StartProgram();
+            var storedRemindPeriod = container.Resolve<ISettingsStorage>().Get().RemindPeriod;
+            container.Resolve<IPreferencesController>().ShowPreferences();
+            var cancelled = Application.OpenForms.OfType<PreferencesForm>().Single(f => f.Visible);
+            TestHost.Type(cancelled, "txtRemindPeriod", "45 minutes");
+            ((Button)TestHost.Find(cancelled, "btnCancel")).PerformClick();
+            Assert.False(cancelled.Visible);
+            Assert.Equal(storedRemindPeriod, container.Resolve<ISettingsStorage>().Get().RemindPeriod);
+
             container.Resolve<IPreferencesController>().ShowPreferences();
             var form = Application.OpenForms.OfType<PreferencesForm>().Single(f => f.Visible);
             var ok = (Button)TestHost.Find(form, "btnOK");

@@ -98,9 +98,12 @@ namespace Alderex.Flows.Preferences
             this.Close();
         }
 
+        /// <summary>
+        /// Closes without asking the controller to save, so edits made in this window are dropped.
+        /// </summary>
         private void OnCancel(object sender, EventArgs e)
         {
-
+            this.Close();
         }
 
         /// <summary>
